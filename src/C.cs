@@ -1,0 +1,12 @@
+using System;
+
+namespace BlocklyAts {
+	public static class C {
+		public static int Int(object v) {
+			return Convert.ToInt32(v);
+		}
+		public static double Dbl(object v) {
+			return Convert.ToDouble(v);
+		}
+	}
+}
