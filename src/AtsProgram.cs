@@ -14,12 +14,12 @@ namespace BlocklyAts {
 		private void OnOneManDoorOpened()
 		{
 			// A sound number of 0 means no marker has set it, so that part is skipped.
-			if (((S_NO_seiriken != 0) ? true : false))
+			if (S_NO_seiriken != 0)
 			{
 				seiriken_loop = true;
 				_f.SetTimer("_E6_95_B4_E7_90_86_E5_88_B8_E5_86_8D_E7_94_9F", C.Int(seiriken_sec), false);
 			}
-			if (((S_NO_yukusaki != 0) ? true : false))
+			if (S_NO_yukusaki != 0)
 			{
 				_c.SetLegacySound(
 					C.Int(S_NO_yukusaki),
@@ -31,7 +31,7 @@ namespace BlocklyAts {
 		private void UpdateDoorState()
 		{
 			// The doors count as open when either panel 205 or 206 is nonzero.
-			if ((((_c.GetPanel(C.Int(205)) + _c.GetPanel(C.Int(206))) != 0) ? true : false))
+			if (_c.GetPanel(C.Int(205)) + _c.GetPanel(C.Int(206)) != 0)
 			{
 				door_opn = true;
 			}
@@ -60,7 +60,7 @@ namespace BlocklyAts {
 		public void Elapse() {
 			// The looped sound is re-asserted at full volume every frame until its timer tick
 			// clears seiriken_loop.
-			if ((seiriken_loop == true))
+			if (seiriken_loop == true)
 			{
 				_c.SetLegacySoundLV(
 					C.Int(S_NO_seiriken),
@@ -73,11 +73,11 @@ namespace BlocklyAts {
 				oneman = true;
 			}
 			UpdateDoorState();
-			if ((oneman == true))
+			if (oneman == true)
 			{
-				if (((door_opn != door_opnN) ? true : false))
+				if (door_opn != door_opnN)
 				{
-					if ((door_opn == true))
+					if (door_opn == true)
 					{
 						OnOneManDoorOpened();
 					}
@@ -125,7 +125,7 @@ namespace BlocklyAts {
 		public void _etimertick__E4_B8_AD_E8_BA_AB_E3_81_AE_E5_86_8D_E7_94_9F_E3_83_88_E3_83_AA_E3_82_AC() {
 			// The further message plays only when the timer expires before the doors close,
 			// because closing cancels this timer.
-			if (((S_NO_nakami != 0) ? true : false))
+			if (S_NO_nakami != 0)
 			{
 				_c.SetLegacySound(
 					C.Int(S_NO_nakami),
