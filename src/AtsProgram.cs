@@ -31,7 +31,7 @@ namespace BlocklyAts {
 		private void UpdateDoorState()
 		{
 			// The doors count as open when either panel 205 or 206 is nonzero.
-			if (_c.GetPanel(C.Int(205)) + _c.GetPanel(C.Int(206)) != 0)
+			if (_c.GetPanel(205) + _c.GetPanel(206) != 0)
 			{
 				door_opn = true;
 			}
@@ -64,11 +64,11 @@ namespace BlocklyAts {
 			{
 				_c.SetLegacySoundLV(
 					C.Int(S_NO_seiriken),
-					C.Dbl(100)
+					100
 				);
 			}
 			// oneman latches true once panel 225 reads 1 and only Initialize clears it again.
-			if (_c.GetPanel(C.Int(225)) == 1)
+			if (_c.GetPanel(225) == 1)
 			{
 				oneman = true;
 			}

@@ -5,8 +5,5 @@ namespace BlocklyAts {
 		public static int Int(object v) {
 			return Convert.ToInt32(v);
 		}
-		public static double Dbl(object v) {
-			return Convert.ToDouble(v);
-		}
 	}
 }
